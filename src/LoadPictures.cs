@@ -1,0 +1,42 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class LoadPictures : MonoBehaviour
+{
+    string picUrl = "http://203.0.113.10:8081/";
+    private Texture2D img;
+    private bool isDownLoadOK;
+    public GameObject coverImager;
+    /// <summary>
+    /// The cover image stays visible while the request runs. If it fails, the cover is never
+    /// hidden.
+    /// </summary>
+    IEnumerator DownLoadTexture(string url)
+    {
+        WWW www = new WWW(url);
+        coverImager.SetActive(true);
+        Debug.Log("!!!");
+        yield return www;
+        if (www.isDone && www.error == null)
+        {
+            Debug.Log("???");
+            coverImager.SetActive(false);
+            img = www.texture;
+            Texture2D tempImage = img;//This is for sequense working for refreshing only
+
+            // Assigning material creates a per-renderer material instance, so other objects using
+            // the shared material are not changed.
+            GetComponent<Renderer>().material.mainTexture = tempImage;
+        }
+
+    }
+    public void OnButtonClick()
+    {
+        StartCoroutine(DownLoadTexture(picUrl + "12312886551451.jpg"));
+        Screen.orientation = ScreenOrientation.LandscapeRight;
+
+    }
+
+}

@@ -1,0 +1,54 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class NetWWW : MonoBehaviour
+{
+    public static NetWWW instance;
+
+    string severAdress;
+    string hostName = "http://203.0.113.10";
+    string port = "8081";
+    private Texture2D img;
+    private bool isDownLoadOK;
+    public GameObject coverImage;
+    void Awake()
+    {
+        // Builds the address as host:port/view/.
+        severAdress = hostName + ":" + port + "/view/";
+        instance = this;
+    }
+    // Use this for initialization
+    void Start()
+    {
+
+
+    }
+
+    IEnumerator DownLoadTexture(string url)
+    {
+        WWW www = new WWW(url);
+        coverImage.SetActive(true);
+        yield return www;
+        if (www.isDone && www.error == null)
+        {
+            img = www.texture;
+            Texture2D tempImage = img;//This is for sequense working for refreshing only
+
+            GetComponent<Renderer>().material.mainTexture = tempImage;
+
+            coverImage.SetActive(false);
+            // Raycasting is turned back on only after a successful load; a failed download leaves
+            // it unchanged.
+            RaycastShot.instance.isRayShot = true;
+        }
+
+    }
+    public void Load360Pictures(string picName)
+    {
+        // The indexer throws if picName has no entry in allPicsDic.
+        string loadpicName = AllPics.instance.allPicsDic[picName];
+        StartCoroutine(DownLoadTexture(severAdress + loadpicName + ".jpg"));
+    }
+}
