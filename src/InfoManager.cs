@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Video;
-using UnityEngine.SceneManagement;
 using System.IO;
 /// <summary>
 /// Persistent singleton across scene loads that holds downloaded asset bundles keyed by uid.

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 
 public class LoadPictures : MonoBehaviour
 {
-    string picUrl = "http://203.0.113.10:8081/";
+    public string picUrl = "http://203.0.113.10:8081/";
     private Texture2D img;
     private bool isDownLoadOK;
     public GameObject coverImager;

@@ -1,14 +1,13 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 
 public class NetWWW : MonoBehaviour
 {
     public static NetWWW instance;
 
     string severAdress;
-    string hostName = "http://203.0.113.10";
+    public string hostName = "http://203.0.113.10";
     string port = "8081";
     private Texture2D img;
     private bool isDownLoadOK;

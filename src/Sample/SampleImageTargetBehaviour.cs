@@ -1,7 +1,5 @@
 using UnityEngine;
 using EasyAR;
-using DG.Tweening;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 namespace Sample
