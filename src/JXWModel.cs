@@ -112,6 +112,7 @@ public class JXWModel : ModelBase
             ani.SetBool("IsSpeak", false);
             Object013.GetComponent<SkinnedMeshRenderer>().material = zuiPicMat[0];
             isSpeak = false;
+            isIdle = true;
         }
         else
         {

@@ -10,8 +10,8 @@ public class LoadPictures : MonoBehaviour
     private bool isDownLoadOK;
     public GameObject coverImager;
     /// <summary>
-    /// The cover image stays visible while the request runs. If it fails, the cover is never
-    /// hidden.
+    /// The cover image stays visible while the request runs, and is hidden when it ends; a failed
+    /// one keeps the picture shown before.
     /// </summary>
     IEnumerator DownLoadTexture(string url)
     {
@@ -22,7 +22,7 @@ public class LoadPictures : MonoBehaviour
         if (www.isDone && www.error == null)
         {
             Debug.Log("???");
-            coverImager.SetActive(false);
+            Destroy(img);
             img = www.texture;
             Texture2D tempImage = img;//This is for sequense working for refreshing only
 
@@ -30,6 +30,8 @@ public class LoadPictures : MonoBehaviour
             // the shared material are not changed.
             GetComponent<Renderer>().material.mainTexture = tempImage;
         }
+        www.Dispose();
+        coverImager.SetActive(false);
 
     }
     public void OnButtonClick()

@@ -32,16 +32,17 @@ public class NetWWW : MonoBehaviour
         yield return www;
         if (www.isDone && www.error == null)
         {
+            Destroy(img);
             img = www.texture;
             Texture2D tempImage = img;//This is for sequense working for refreshing only
 
             GetComponent<Renderer>().material.mainTexture = tempImage;
-
-            coverImage.SetActive(false);
-            // Raycasting is turned back on only after a successful load; a failed download leaves
-            // it unchanged.
-            RaycastShot.instance.isRayShot = true;
         }
+        www.Dispose();
+        // The cover is hidden and raycasting turned back on once the download ends; a failed one
+        // keeps the picture shown before.
+        coverImage.SetActive(false);
+        RaycastShot.instance.isRayShot = true;
 
     }
     public void Load360Pictures(string picName)

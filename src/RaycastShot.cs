@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Scene-wide singleton; NetWWW turns isRayShot on once a 360 picture has loaded.
+/// Scene-wide singleton; NetWWW turns isRayShot on once a 360 picture's download has ended.
 /// </summary>
 public class RaycastShot : MonoBehaviour
 {

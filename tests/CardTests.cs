@@ -29,10 +29,11 @@ public class CardTests : SceneTest
     }
 
     [Fact]
-    public void FlaggedCardGetsTheGuideAtZeroScaleAndTheVideoButton()
+    public void FlaggedCardGetsTheGuideAtZeroScaleAndItsOwnButtonsWhenAnotherCardFollows()
     {
         Bundle(Guide, "model");
-        Run("load " + Guide + " 500", "found " + Guide);
+        Bundle(Model, "model", "audio");
+        Run("load " + Guide + " 500", "load " + Model + " 500", "found " + Guide, "wait 0.1", "found " + Model);
         for (int i = 0; i < 50 && Find("JXW") == null; i++)
         {
             Engine.Frame();
@@ -63,7 +64,7 @@ public class CardTests : SceneTest
     }
 
     [Fact]
-    public void LostCardHidesBothButtonsAndStopsTheCanvasAudioAndUnloadIsLogged()
+    public void LostCardHidesBothButtonsEvenWithinTheDelayAndStopsTheCanvasAudioAndUnloadIsLogged()
     {
         Place(Guide, "model", "audio");
         Run("click Canvas Play");
@@ -71,6 +72,8 @@ public class CardTests : SceneTest
         Run("lost " + Guide);
         Assert.False(Shown("VideoBtn") || Shown("audioBtn"));
         Assert.False(GameObject.Find("Canvas").GetComponent<AudioSource>().isPlaying);
+        Run("found " + Guide, "wait 0.2", "lost " + Guide, "wait 0.5");
+        Assert.False(Shown("VideoBtn") || Shown("audioBtn"));
         Assert.EndsWith("Unload target (True): 1 (" + Guide + ")  -> ImageTracker (EasyAR.ImageTrackerBaseBehaviour)\n", Run("unload " + Guide));
     }
 

@@ -26,6 +26,8 @@ public class ModelTests : SceneTest
         Assert.True((bool)animator.parameterValues["IsSpeak"]);
         SkinnedMeshRenderer mouth = guide.Find("Object013").GetComponent<SkinnedMeshRenderer>();
         Assert.True(Enumerable.Range(0, 10).Select(i => { Engine.Frame(); return mouth.material; }).Distinct().Count() > 1);
+        Run("click Canvas Stop", "wait 0.1", "click Canvas Play", "wait 0.1");
+        Assert.True((bool)animator.parameterValues["IsSpeak"]);
     }
 
     [Fact]

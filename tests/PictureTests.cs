@@ -63,7 +63,7 @@ public class PictureTests : SceneTest, IClassFixture<PictureServer>
     }
 
     [Fact]
-    public void Picture360LoadsOntoTheSphereAndAFailedDownloadLeavesTheCoverShown()
+    public void Picture360LoadsOntoTheSphereAndAFailedDownloadKeepsItAndFreesTheView()
     {
         Transform sphere = Find("Sphere");
         Run("click Sphere Load360Pictures TJEye", "wait 0.1");
@@ -71,18 +71,23 @@ public class PictureTests : SceneTest, IClassFixture<PictureServer>
         Assert.Equal(File.ReadAllBytes(Path.Combine(server.pictures, "view", "天津之眼.jpg")), texture.data);
         Assert.False(sphere.Find("Cover").gameObject.activeSelf);
         Assert.True(RaycastShot.instance.isRayShot);
+        RaycastShot.instance.isRayShot = false;
         Run("click Sphere Load360Pictures WaterPark", "wait 0.1");
-        Assert.True(sphere.Find("Cover").gameObject.activeSelf);
+        Assert.False(sphere.Find("Cover").gameObject.activeSelf);
+        Assert.True(RaycastShot.instance.isRayShot);
         Assert.Same(texture, sphere.GetComponent<Renderer>().material.mainTexture);
     }
 
     [Fact]
-    public void PictureButtonLoadsThePictureOntoThePlaneAndTurnsTheScreen()
+    public void PictureButtonLoadsThePictureOntoThePlaneAndTurnsTheScreenAndAFailedOneLiftsTheCover()
     {
         Transform plane = Find("PicturePlane");
         Run("click PicturePlane OnButtonClick", "wait 0.1");
         Assert.Equal(File.ReadAllBytes(Path.Combine(server.pictures, "12312886551451.jpg")), plane.GetComponent<Renderer>().material.mainTexture.data);
         Assert.False(plane.Find("Cover").gameObject.activeSelf);
         Assert.Equal(ScreenOrientation.LandscapeRight, Screen.orientation);
+        plane.GetComponent<LoadPictures>().picUrl += "view/";
+        Run("click PicturePlane OnButtonClick", "wait 0.1");
+        Assert.False(plane.Find("Cover").gameObject.activeSelf);
     }
 }

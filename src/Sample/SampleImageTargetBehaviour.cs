@@ -39,8 +39,8 @@ namespace Sample
         }
         void OnTargetFound(TargetAbstractBehaviour behaviour)
         {
-            // The shared uid is set first because GetRes reads the video and audio through
-            // InfoManager.instance.uid rather than through Target.Uid.
+            // The shared uid names the card found last; GetRes reads this card's own video and
+            // audio through Target.Uid, as another card may be found within the delay.
             InfoManager.instance.uid = Target.Uid;
             // Invoke takes the method name as a string, so renaming GetRes stops this call without
             // a compile error.
@@ -85,16 +85,16 @@ namespace Sample
 
                 }
                 //添加视频
-                if (InfoManager.instance.GetVideo(InfoManager.instance.uid) == null || !sceneNamedic.videoDic[Target.Uid])
+                if (InfoManager.instance.GetVideo(Target.Uid) == null || !sceneNamedic.videoDic[Target.Uid])
                 {
                     videoBtn.gameObject.SetActive(false);
                 }
-                else if (InfoManager.instance.GetVideo(InfoManager.instance.uid) != null && sceneNamedic.videoDic[Target.Uid])
+                else if (InfoManager.instance.GetVideo(Target.Uid) != null && sceneNamedic.videoDic[Target.Uid])
                 {
                     videoBtn.gameObject.SetActive(true);
                 }
                 /////添加音频
-                if (InfoManager.instance.GetAudio(InfoManager.instance.uid) == null)
+                if (InfoManager.instance.GetAudio(Target.Uid) == null)
                 {
                     audioBtn.gameObject.SetActive(false);
                 }
@@ -134,6 +134,7 @@ namespace Sample
             Debug.Log("Lost: " + Target.Id);
             videoBtn.gameObject.SetActive(false);
             audioBtn.gameObject.SetActive(false);
+            CancelInvoke("GetRes");
             // A GameObject named "Canvas" with an AudioSource must exist, or this line throws.
             GameObject.Find("Canvas").GetComponent<AudioSource>().Stop();
         }

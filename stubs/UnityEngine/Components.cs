@@ -198,6 +198,11 @@ namespace UnityEngine
             download.Wait();
         }
 
+        public void Dispose()
+        {
+            data = null;
+        }
+
         async Task Get()
         {
             try

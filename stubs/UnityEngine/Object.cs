@@ -35,6 +35,13 @@ namespace UnityEngine
             gameObject.transform.parent = null;
         }
 
+        /// <summary>
+        /// An asset such as a texture holds nothing of the engine's here: there is nothing to free.
+        /// </summary>
+        public static void Destroy(Object asset)
+        {
+        }
+
         public static void DontDestroyOnLoad(Object target)
         {
             // The host loads no other scene, so every object stays.
@@ -189,6 +196,11 @@ namespace UnityEngine
         public void Invoke(string methodName, float time)
         {
             Engine.invokes.Add((this, methodName, Time.time + time));
+        }
+
+        public void CancelInvoke(string methodName)
+        {
+            Engine.invokes.RemoveAll(i => i.owner == this && i.method == methodName);
         }
     }
 
