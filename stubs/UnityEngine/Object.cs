@@ -25,21 +25,21 @@ namespace UnityEngine
             return copy;
         }
 
-        public static void Destroy(GameObject gameObject)
-        {
-            if (gameObject.activeInHierarchy && gameObject.inScene)
-            {
-                Engine.Deactivate(gameObject);
-            }
-            gameObject.destroyed = true;
-            gameObject.transform.parent = null;
-        }
-
         /// <summary>
-        /// An asset such as a texture holds nothing of the engine's here: there is nothing to free.
+        /// Takes a game object out of the scene. An asset such as a texture holds nothing of the
+        /// engine's here: there is nothing to free.
         /// </summary>
-        public static void Destroy(Object asset)
+        public static void Destroy(Object target)
         {
+            if (target is GameObject gameObject)
+            {
+                if (gameObject.activeInHierarchy && gameObject.inScene)
+                {
+                    Engine.Deactivate(gameObject);
+                }
+                gameObject.destroyed = true;
+                gameObject.transform.parent = null;
+            }
         }
 
         public static void DontDestroyOnLoad(Object target)
