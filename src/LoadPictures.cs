@@ -24,11 +24,10 @@ public class LoadPictures : MonoBehaviour
             Debug.Log("???");
             Destroy(img);
             img = www.texture;
-            Texture2D tempImage = img;//This is for sequense working for refreshing only
 
             // Assigning material creates a per-renderer material instance, so other objects using
             // the shared material are not changed.
-            GetComponent<Renderer>().material.mainTexture = tempImage;
+            GetComponent<Renderer>().material.mainTexture = img;
         }
         www.Dispose();
         coverImager.SetActive(false);

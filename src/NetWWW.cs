@@ -34,9 +34,8 @@ public class NetWWW : MonoBehaviour
         {
             Destroy(img);
             img = www.texture;
-            Texture2D tempImage = img;//This is for sequense working for refreshing only
 
-            GetComponent<Renderer>().material.mainTexture = tempImage;
+            GetComponent<Renderer>().material.mainTexture = img;
         }
         www.Dispose();
         // The cover is hidden and raycasting turned back on once the download ends; a failed one
