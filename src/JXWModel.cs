@@ -37,9 +37,9 @@ public class JXWModel : ModelBase
         canvas = GameObject.Find("Canvas");
         _audio = canvas.GetComponent<AudioSource>();
         ani = GetComponent<Animator>();
-        Object013 = transform.Find("Object013");
+        mouth = transform.Find("Object013");
     }
-    Transform Object013;
+    Transform mouth;
     // Update is called once per frame
     float t = 0.0f;
     float timeIndex = 0.0f;
@@ -110,7 +110,7 @@ public class JXWModel : ModelBase
         if (!_audio.isPlaying)
         {
             ani.SetBool("IsSpeak", false);
-            Object013.GetComponent<SkinnedMeshRenderer>().material = zuiPicMat[0];
+            mouth.GetComponent<SkinnedMeshRenderer>().material = zuiPicMat[0];
             isSpeak = false;
             isIdle = true;
         }
@@ -120,7 +120,7 @@ public class JXWModel : ModelBase
             // playing sound
 
             matIndex = (int)Mathf.PingPong(Time.time * zuiSpeed, 22);
-            Object013.GetComponent<SkinnedMeshRenderer>().material = zuiPicMat[matIndex];
+            mouth.GetComponent<SkinnedMeshRenderer>().material = zuiPicMat[matIndex];
 
         }
     }
@@ -134,14 +134,14 @@ public class JXWModel : ModelBase
         // other movement has run.
         Vector3 screenPos = ca.WorldToScreenPoint(transform.position);
         
-        Vector3 mousePos = new Vector3(200,200,screenPos.z);
+        Vector3 pinnedScreenPos = new Vector3(200,200,screenPos.z);
        
-        Vector3 worldPos = ca.ScreenToWorldPoint(mousePos);
+        Vector3 worldPos = ca.ScreenToWorldPoint(pinnedScreenPos);
         transform.position = worldPos;
     }
    private void OnDisable()
     {
-        Object013.GetComponent<SkinnedMeshRenderer>().material = zuiPicMat[0];
+        mouth.GetComponent<SkinnedMeshRenderer>().material = zuiPicMat[0];
         t = 0;
     }
 
