@@ -81,7 +81,7 @@ namespace Sample
                     model.transform.localEulerAngles = new Vector3(-90, 180, 0);
 
                     // This model is placed at zero scale, so it is not visible when first created.
-                    model.transform.localScale = new Vector3(0f, 0f, 0f);
+                    model.transform.localScale = Vector3.zero;
 
                 }
                 //添加视频
