@@ -53,7 +53,7 @@ public class TourPointsInfor : MonoBehaviour {
 
     /// <summary>
     /// Chinese display names shown on the labels. The tyne list has two names but only one frame
-    /// pose, so its second sight has no frame.
+    /// pose, so its first sight has no frame.
     /// </summary>
     string[] _italyNameArray;
     string[] _ancCultureNameArray;
